@@ -63,6 +63,21 @@ public class ScoreText : MonoBehaviour
 		valueX = 0.51f;
 	}
 
+	public virtual void Start()
+	{
+		gui = (GUIText)GetComponent(typeof(GUIText));
+		if (Screen.height <= 320)
+		{
+			gui.font = lowFont;
+		}
+		else
+		{
+			gui.font = HDFont;
+		}
+		// Loads the saved table half a second in, after a just-finished race has entered its score.
+		StartCoroutine_Auto(ReloadScores());
+	}
+
 	public virtual void Update()
 	{
 		if (pos1)

@@ -1,0 +1,11 @@
+// Stand-in for Boo's runtime: the one helper that the converted scripts call.
+namespace Boo.Lang.Runtime
+{
+	public static class RuntimeServices
+	{
+		public static string op_Addition(string lhs, string rhs)
+		{
+			return lhs + rhs;
+		}
+	}
+}
