@@ -17,6 +17,8 @@ public static class Program
 		string level = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "MainMenu";
 		PlayerPrefs.path = Path.Combine(Directory.GetCurrentDirectory(), "PlayerPrefs.txt");
 		Host.Report = Console.WriteLine;
+		Host.BeforeLoad = name => Console.WriteLine("loading " + name + " over: " + string.Join(", ", Host.InPlay()
+			.Where(go => go.guiTexture != null && go.guiTexture.enabled).Select(go => go.name + " " + go.guiTexture.texture)));
 		Levels.Register(computer);
 		if (!Host.levels.ContainsKey(level))
 		{
@@ -42,6 +44,8 @@ public static class Program
 				Vector2? at = word.Length > 1 ? Aim(word[1]) : null;
 				if (at == null) return;
 				Finger(at.Value, new Vector2(0, 0), word[0] == "tap" ? 5 : Math.Max(3, (int)Math.Round(Number(word, 2) / Frame)));
+				// The player's finger moves on to the next spot.
+				Run(0.2f);
 				return;
 			case "swipe":
 				if (word.Length < 2 || (word[1] != "up" && word[1] != "down")) break;
@@ -163,6 +167,10 @@ public static class Program
 		foreach (GameObject go in Host.InPlay())
 		{
 			string line = "  " + go.name + " " + go.transform.position;
+			Quaternion turn = go.transform.rotation;
+			if (Math.Abs(turn.w) < 0.99999f) line += ", turned " + turn;
+			Vector3 scale = go.transform.localScale;
+			if (scale.x != 1 || scale.y != 1 || scale.z != 1) line += ", scale " + scale;
 			if (go.animation != null && go.animation.playing != null) line += ", animation " + go.animation.playing;
 			if (go.guiText != null) line += ", text \"" + go.guiText.text.Replace("\n", "\\n") + "\"";
 			if (go.guiTexture != null) line += ", picture " + go.guiTexture.texture + " at " + go.guiTexture.GetScreenRect();
