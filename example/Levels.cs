@@ -36,8 +36,6 @@ public static partial class Levels
 
 	static Vector3 Size(float x, float y, float z) { return new Vector3(x, y, z); }
 
-	static readonly Type[] Texts = { typeof(GUIText) }, Pictures = { typeof(GUITexture) };
-
 	static GameObject MainCamera(float x, float y, float z)
 	{
 		return Make("Main Camera", x, y, z, null, null, "MainCamera", typeof(Camera));
@@ -131,6 +129,7 @@ public static partial class Levels
 		GameObject.Find("startR").Get<ButtonsComputer>().loadingTex1 = loadingTex1;
 		menu.loading = Prefab(Make("loading", 0, 0, 0, null, null, null, typeof(GUITexture), typeof(loadingTex)));
 		menu.loading.Get<loadingTex>().loading = true;
+		menu.loading.guiTexture.texture = Art<Texture2D>("loading");
 
 		// The flyover, behind the menu camera: it glides over a long ground along +x.
 		GameObject flyover = Make("Flyover Camera", 0, 0.59f, -100, null, null, null, typeof(Camera), typeof(AudioSource), typeof(cameraTarget));

@@ -18,7 +18,7 @@ public static class Program
 		PlayerPrefs.path = Path.Combine(Directory.GetCurrentDirectory(), "PlayerPrefs.txt");
 		Host.Report = Console.WriteLine;
 		Host.BeforeLoad = name => Console.WriteLine("loading " + name + " over: " + string.Join(", ", Host.InPlay()
-			.Where(go => go.guiTexture != null && go.guiTexture.enabled).Select(go => go.name + " " + go.guiTexture.texture)));
+			.Where(go => go.guiTexture != null && go.guiTexture.texture != null).Select(go => go.name + " " + go.guiTexture.texture)));
 		Levels.Register(computer);
 		if (!Host.levels.ContainsKey(level))
 		{
@@ -45,7 +45,7 @@ public static class Program
 				if (at == null) return;
 				Finger(at.Value, new Vector2(0, 0), word[0] == "tap" ? 5 : Math.Max(3, (int)Math.Round(Number(word, 2) / Frame)));
 				// The player's finger moves on to the next spot.
-				Run(0.2f);
+				Run(0.3f);
 				return;
 			case "swipe":
 				if (word.Length < 2 || (word[1] != "up" && word[1] != "down")) break;
@@ -134,7 +134,8 @@ public static class Program
 		return found;
 	}
 
-	// The screen point of the object's GUITexture, or of its collider's centre through the main camera.
+	// The screen point of the object's GUITexture, or of the object's spot through the main camera
+	// (where its graphic shows, even when its collider has moved away).
 	static Vector2? Aim(string name)
 	{
 		GameObject go = Find(name);
@@ -145,19 +146,13 @@ public static class Program
 			return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
 		}
 		Camera cam = Camera.main;
-		Vector3 point = cam == null ? Vector3.zero : cam.WorldToScreenPoint(Center(go));
-		if (go.collider == null || point.z <= 0)
+		Vector3 point = cam == null ? Vector3.zero : cam.WorldToScreenPoint(go.transform.position);
+		if (point.z <= 0)
 		{
 			Console.WriteLine("cannot aim at: " + name);
 			return null;
 		}
 		return point;
-	}
-
-	static Vector3 Center(GameObject go)
-	{
-		BoxCollider box = go.collider as BoxCollider;
-		return go.transform.position + Vector3.Scale(go.transform.lossyScale, box == null ? Vector3.zero : box.center);
 	}
 
 	// What a player would see of each object in play.
@@ -171,6 +166,7 @@ public static class Program
 			if (Math.Abs(turn.w) < 0.99999f) line += ", turned " + turn;
 			Vector3 scale = go.transform.localScale;
 			if (scale.x != 1 || scale.y != 1 || scale.z != 1) line += ", scale " + scale;
+			if (go.camera != null) line += ", field of view " + go.camera.fieldOfView;
 			if (go.animation != null && go.animation.playing != null) line += ", animation " + go.animation.playing;
 			if (go.guiText != null) line += ", text \"" + go.guiText.text.Replace("\n", "\\n") + "\"";
 			if (go.guiTexture != null) line += ", picture " + go.guiTexture.texture + " at " + go.guiTexture.GetScreenRect();

@@ -281,6 +281,6 @@ public static partial class Levels
 		selector.vButtonsHit = Buttons("vButtonsHit", cam.transform, "left", "right", "jump", "crouch", "hand");
 		ControlsHelp("controlsHelp").isPrefab = false;
 		GameObject.Find("controlsHelp").Get<controlsHelp>().begining = true;
-		Make("loadingTex", 0, 0, 0, null, null, null, typeof(GUITexture), typeof(loadingTex));
+		Make("loadingTex", 0, 0, 0, null, null, null, typeof(GUITexture), typeof(loadingTex)).guiTexture.texture = Art<Texture2D>("loading");
 	}
 }

@@ -88,6 +88,7 @@ namespace UnityEngine
 					doomed.Remove(d);
 					Remove(d.Value as GameObject ?? ((Component)d.Value).gameObject);
 				}
+			StartPending();
 			frame++;
 			if (pendingLevel != null) LoadLevel(pendingLevel);
 		}

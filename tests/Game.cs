@@ -7,6 +7,13 @@ public sealed class Game
 {
 	public readonly string Folder = Directory.CreateTempSubdirectory("race").FullName;
 
+	// Saves preferences as an earlier launch would have.
+	public Game Prefs(params (string key, object value)[] prefs)
+	{
+		File.AppendAllLines(Path.Combine(Folder, "PlayerPrefs.txt"), prefs.Select(p => (p.value is int ? "int" : "string") + "\t" + p.key + "\t" + p.value));
+		return this;
+	}
+
 	public string Play(string lines, params string[] args)
 	{
 		var start = new ProcessStartInfo("dotnet") { WorkingDirectory = Folder, RedirectStandardInput = true, RedirectStandardOutput = true };
@@ -20,13 +27,19 @@ public sealed class Game
 		return output;
 	}
 
+	// What was printed before the first `show`, then from each `show` on.
+	public static string[] Shows(string output) { return Regex.Split(output, "\nlevel (?!loaded)"); }
+
 	// The line of the object in the last `show` (or the given one) that reads so far.
 	public static string Line(string output, string name, int show = -1)
 	{
-		string[] shows = output.Split("\nlevel ");
+		string[] shows = Shows(output);
 		string part = shows[show < 0 ? shows.Length + show : show];
 		return part.Split('\n').LastOrDefault(l => l.StartsWith("  " + name + " ")) ?? "";
 	}
 
-	public static float Z(string line) { return float.Parse(Regex.Match(line, @"\(([-\d.]+), ([-\d.]+), ([-\d.]+)\)").Groups[3].Value); }
+	static float Coordinate(string line, int axis) { return float.Parse(Regex.Match(line, @"\(([-\d.]+), ([-\d.]+), ([-\d.]+)\)").Groups[axis].Value); }
+	public static float X(string line) { return Coordinate(line, 1); }
+	public static float Y(string line) { return Coordinate(line, 2); }
+	public static float Z(string line) { return Coordinate(line, 3); }
 }
