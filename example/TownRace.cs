@@ -11,7 +11,7 @@ public static partial class Levels
 	// An obstacle, pickup or piece: a root with its script and a trigger box placed by its centre.
 	static GameObject Piece(string name, float lane, string tag, params Type[] parts)
 	{
-		GameObject go = Prefab(Make(name, 0, 0, 0, null, Size(0.12f, 0.3f, 0.1f), tag, parts));
+		GameObject go = Prefab(Make(name, 0, 0, 0, null, Size(0.12f, 0.3f, 0.14f), tag, parts));
 		go.collider.isTrigger = true;
 		((BoxCollider)go.collider).center = new Vector3(0, 0, lane);
 		return go;
