@@ -16,6 +16,8 @@ public static class Program
 		bool computer = args.Contains("--computer");
 		string level = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "MainMenu";
 		PlayerPrefs.path = Path.Combine(Directory.GetCurrentDirectory(), "PlayerPrefs.txt");
+		// The same typed lines play out the same way every time.
+		UnityEngine.Random.seed = 1;
 		Host.Report = Console.WriteLine;
 		Host.BeforeLoad = name => Console.WriteLine("loading " + name + " over: " + string.Join(", ", Host.InPlay()
 			.Where(go => go.guiTexture != null && go.guiTexture.texture != null).Select(go => go.name + " " + go.guiTexture.texture)));

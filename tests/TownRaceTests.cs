@@ -68,7 +68,7 @@ public class TownRaceTests
 		string output = new Game().Play(Go + "wait 5; show; wait 10; show; wait 10; show; wait 10; show; wait 9; show; wait 5; show", "TownRace");
 		foreach (string piece in new[] { "road1(Clone)", "road2(Clone)", "ramp(Clone)", "van(Clone)", "house1(Clone)", "CrossRoad", "garden(Clone)", "bridgeStart(Clone)", "bridge(Clone)", "bridgeEnd(Clone)", "mountainStart(Clone)", "mountainFar(Clone)" })
 			Assert.Contains("  " + piece, output);
-		Assert.Contains("scale (1.00, 1.00, -1.00)", Line(output, "lamp(Clone)"));
+		Assert.Matches(@"lamp\(Clone\) \([-\d.]+, 0.00, -0.60\), scale \(1.00, 1.00, -1.00\)", output);
 		Assert.Contains("(0.00, 0.02, 0.85)", output);
 		Assert.Contains("  barrierLeft (0.00, -0.70, 1.65)", output);
 		Assert.Contains("  barrierRight (0.00, -0.70, -1.25)", output);
@@ -77,9 +77,16 @@ public class TownRaceTests
 	[Fact]
 	public void R6_small_obstacles_cost_health_and_punching_them_scores()
 	{
-		string output = new Game().Play(Go + "wait 54; show; wait 5; show", "TownRace");
-		Assert.Contains("animation tres", output);
-		Assert.Contains("animation dos", output);
+		// The rock, then the box in the middle; then a nudge left slides the oiled car into the left rock.
+		string output = new Game().Play(Go + "wait 6.6; show; wait 5.8; show; wait 1; tilt -1; wait 0.04; tilt 0; wait 2.5; show", "TownRace");
+		Assert.Contains("animation tres", Line(output, "health", 1));
+		Assert.Contains("animation dos", Line(output, "health", 2));
+		Assert.Contains("animation uno", Line(output, "health", 3));
+		Assert.Contains("animation CrashRight", Line(output, "car", 3));
+		output = new Game().Prefs(("controls", 3)).Play(Go + "wait 6; hold hand 0.1; wait 0.5; show; wait 4.5; hold hand 0.1; wait 0.5; show", "TownRace");
+		Assert.Contains("text \"-10\"", Line(output, "minus10(Clone)", 1));
+		Assert.Contains("text \"+10\"", Line(output, "plus10(Clone)", 2));
+		Assert.Contains("animation full", Line(output, "health", 2));
 	}
 
 	[Fact]
@@ -97,26 +104,32 @@ public class TownRaceTests
 	[Fact]
 	public void R8_oil_makes_the_car_slide_for_8_seconds()
 	{
-		string output = new Game().Play(Go + "wait 11; show; tilt 1; wait 2; show; wait 7; show", "TownRace");
+		string output = new Game().Play(Go + "wait 11; show; tilt 1; wait 2; show; wait 10; show", "TownRace");
 		Assert.Contains("oil(Clone)", Line(output, "oil(Clone)", 1));
 		Assert.True(Z(Line(output, "car", 2)) > 0.5f);
-		Assert.Equal(X(Line(output, "car", 2)), X(Line(output, "oil(Clone)", 2)) + 0.3f, 2);
+		Assert.Equal(Z(Line(output, "car", 2)), Z(Line(output, "oil(Clone)", 2)));
+		Assert.Equal("", Line(output, "oil(Clone)", 3));
 	}
 
 	[Fact]
 	public void R9_ramp_double_jumps_and_its_pickups_repair_super_jump_and_shield()
 	{
-		string output = new Game().Play(Go + "wait 5.5; show; wait 4; show; wait 50; show", "TownRace");
+		string output = new Game().Play(Go + "wait 4.5; show; swipe up; show; wait 11.4; show; wait 53.9; show; wait 3; tilt -1; wait 2; show", "TownRace");
 		Assert.Contains("animation DJump", Line(output, "car", 1));
-		Assert.Contains("text \"Indestructible\"", output);
-		Assert.Contains("text \"Super Jump\"", output);
-		Assert.Contains("text \"Repared +1\"", output);
+		Assert.Contains("text \"Super Jump\"", Line(output, "abilityInfo(Clone)", 1));
+		Assert.Contains("renderer on", Line(output, "shield", 1));
+		Assert.Contains("animation SuperJump, sound Boing", Line(output, "car", 2));
+		Assert.Contains("springGeo(Clone)", Shows(output)[2]);
+		Assert.Contains("text \"Repared +1\"", Line(output, "abilityInfo(Clone)", 3));
+		Assert.Contains("text \"Indestructible\"", Line(output, "abilityInfo(Clone)", 4));
+		Assert.Contains("animation spinRight", Line(output, "car", 5));
+		Assert.Equal("", Line(output, "yourScore(Clone)", 5));
 	}
 
 	[Fact]
 	public void R10_mountain_warns_and_running_off_its_road_is_a_fall()
 	{
-		string output = new Game().Play(Go + "wait 43; show; tilt 1; wait 2; show; wait 3; show", "TownRace");
+		string output = new Game().Play(Go + "wait 42; show; tilt 1; wait 5; show; wait 3; show", "TownRace");
 		Assert.Contains("text \"Stay on the road\"", output);
 		Assert.Contains("animation fall", Line(output, "car", 2));
 		Assert.Contains("parachute(Clone)", Line(output, "parachute(Clone)", 2));
