@@ -114,7 +114,7 @@ public class TownRaceTests
 	[Fact]
 	public void R9_ramp_double_jumps_and_its_pickups_repair_super_jump_and_shield()
 	{
-		string output = new Game().Play(Go + "wait 4.5; show; swipe up; show; wait 11.4; show; wait 53.9; show; wait 3; tilt -1; wait 2; show", "TownRace");
+		string output = new Game().Play(Go + "wait 4.5; show; wait 1.5; swipe up; show; wait 9.9; show; wait 53.9; show; wait 3; tilt -1; wait 2; show", "TownRace");
 		Assert.Contains("animation DJump", Line(output, "car", 1));
 		Assert.Contains("text \"Super Jump\"", Line(output, "abilityInfo(Clone)", 1));
 		Assert.Contains("renderer on", Line(output, "shield", 1));
