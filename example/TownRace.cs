@@ -175,7 +175,7 @@ public static partial class Levels
 
 		GameObject wall = Crashing("wall", Left, true), van = Crashing("van", Right, false), tree = Crashing("tree", Left, true);
 		GameObject truck = Crashing("truck", Right, false, "Truck");
-		((BoxCollider)truck.collider).size = Size(2.2f, 0.3f, 0.1f);
+		((BoxCollider)truck.collider).size = Size(3, 0.3f, 0.14f);
 		van.AddComponent<Animation>();
 		van.Get<Crash>().animationEnabled = true;
 		GameObject rock = Small("rock", Middle, false, plus, minus), box = Small("box", Middle, true, plus, minus);
@@ -195,7 +195,7 @@ public static partial class Levels
 		for (int i = 0; i < houses.Length; i++) typeof(Obstacles).GetField("House" + (i + 1).ToString("00")).SetValue(obstacles, houses[i]);
 		// 1 wall, 2 van, 3 tree, 4 truck, 5 rock, 6 box, 7 oil, 8 ramp, 9 rock (left), 10 box (right), 11 nothing.
 		obstacles.arraySeq = new[] { 11, 11, 8, 11, 5, 2, 11, 7, 11, 6, 4, 10, 9, 8, 11, 3, 10, 11, 8, 11, 1, 11, 2, 8, 11, 4, 11, 9, 11, 8, 3, 11, 10, 11, 1, 11 };
-		obstacles.BridgeSeq = new[] { 11, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11 };
+		obstacles.BridgeSeq = new[] { 11, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11, 10, 4, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11, 10, 11, 8, 11, 2, 11 };
 
 		GameObject[] furniture = { Prefab(Make("lamp", 0, 0, 0)), Prefab(Make("bench", 0, 0, 0)), Prefab(Make("bin", 0, 0, 0)) };
 		foreach (float side in new[] { 0.6f, -0.6f })

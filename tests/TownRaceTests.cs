@@ -104,9 +104,10 @@ public class TownRaceTests
 	[Fact]
 	public void R8_oil_makes_the_car_slide_for_8_seconds()
 	{
-		string output = new Game().Play(Go + "wait 11; show; tilt 1; wait 2; show; wait 10; show", "TownRace");
+		string output = new Game().Play(Go + "wait 11; show; tilt -1; wait 2; show; wait 10; show", "TownRace");
 		Assert.Contains("oil(Clone)", Line(output, "oil(Clone)", 1));
-		Assert.True(Z(Line(output, "car", 2)) > 0.5f);
+		Assert.True(Z(Line(output, "car", 2)) < -0.5f);
+		Assert.Contains("animation Right", Line(output, "car", 3));
 		Assert.Equal(Z(Line(output, "car", 2)), Z(Line(output, "oil(Clone)", 2)));
 		Assert.Equal("", Line(output, "oil(Clone)", 3));
 	}
@@ -167,6 +168,9 @@ public class TownRaceTests
 		Assert.Contains("animation full", Line(output, "health", 1));
 		Assert.True(X(Line(output, "town", 2)) < X(Line(output, "town", 1)));
 		Assert.InRange(X(Line(output, "town", 1)), -2, 0);
+		output = new Game().Play(Go + "tilt 1; wait 10; click RaceAgain; wait 2; show", "TownRace");
+		Assert.Equal("", Line(output, "end(Clone)"));
+		Assert.InRange(X(Line(output, "town")), -2, 0);
 	}
 
 	[Fact]
@@ -176,6 +180,7 @@ public class TownRaceTests
 		Assert.Contains("level loaded: MainMenu", output.Substring(output.IndexOf("level loaded: TownRace")));
 		Assert.Single(Shows(output)[1].Split('\n'), l => l.StartsWith("  music(Clone)"));
 		Assert.Contains("sound gn", Line(output, "music(Clone)"));
+		Assert.Contains("level loaded: MainMenu", new Game().Play(Go + "tilt 1; wait 10; click MainMenu", "TownRace"));
 	}
 
 	[Fact]
@@ -187,7 +192,15 @@ public class TownRaceTests
 	[Fact]
 	public void R16_the_truck_clears_what_it_overlaps_and_pickups_vanish_after_a_side_crash()
 	{
-		string output = new Game().Play(Go + "wait 11; show", "TownRace");
-		Assert.Contains("truck(Clone)", output);
+		string output = new Game().Play(Go + "wait 19; show; wait 0.4; show", "TownRace");
+		Assert.InRange(X(Line(output, "CrossRoad1(Clone)", 1)), 3.5f, 4.5f);
+		Assert.Contains("truck(Clone)", Shows(output)[2]);
+		Assert.DoesNotContain("CrossRoad1(Clone)", Shows(output)[2]);
+		// The first ramp's pickup is still ahead when the car meets the wall.
+		output = new Game().Play("tap controlsHelp; tilt -1; wait 2.9; show; wait 0.7; show", "TownRace");
+		Assert.Contains("animation CrashRight", Line(output, "car", 1));
+		Assert.Contains("repair(Clone)", Shows(output)[1]);
+		Assert.DoesNotContain("repair(Clone)", Shows(output)[2]);
+		Assert.Contains("ramp(Clone)", Shows(output)[2]);
 	}
 }
