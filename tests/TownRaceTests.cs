@@ -203,4 +203,28 @@ public class TownRaceTests
 		Assert.DoesNotContain("repair(Clone)", Shows(output)[2]);
 		Assert.Contains("ramp(Clone)", Shows(output)[2]);
 	}
+
+	[Fact]
+	public void Race_rules_bridge_lane_limit_and_restart_resets_car_camera_and_score()
+	{
+		string output = new Game().Play(Go + "wait 19; tilt -1; wait 3; show; tilt 0", "TownRace");
+		Assert.InRange(Z(Line(output, "car")), -0.231f, -0.22f);
+		Assert.Contains("barrierLeft (0.00, 0.02, 0.85)", output);
+		output = new Game().Play(Go + "tilt 1; wait 10; tilt 0; show; tap RaceAgain; show; tilt 1; wait 12; show", "TownRace");
+		Assert.Contains("turned (0.383, 0.000, 0.003, 0.924)", Line(output, "Main Camera", 1));
+		Assert.Contains("turned (0.383, 0.000, 0.001, 0.924)", Line(output, "Main Camera", 2));
+		Assert.Equal(0, Z(Line(output, "car", 2)), 2);
+		Assert.Contains("text \"Your Score is 70\"", Line(output, "yourScore(Clone)", 3));
+	}
+
+	[Fact]
+	public void Race_rules_a_tied_score_goes_below_and_names_up_to_7_letters_stay_whole()
+	{
+		var game = new Game().Prefs(("first", 70), ("second", 50), ("1stPlayer Name", "Ann"), ("2ndPlayer Name", "Bob"));
+		string output = game.Play(Go + "tilt 1; wait 10; tap yourName; type Bernard; wait 1; show; prefs", "TownRace");
+		Assert.Contains("text \"Ann  70\"", Line(output, "pos1"));
+		Assert.Contains("text \"Bernard  70\"", Line(output, "pos2"));
+		Assert.Contains("text \"Bob  50\"", Line(output, "pos3"));
+		Assert.Contains("PlayerName = Bernard", output);
+	}
 }
