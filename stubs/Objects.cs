@@ -29,12 +29,6 @@ namespace UnityEngine
 			return Host.Instantiate(original, position, rotation);
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			return Host.Instantiate(original, source.transform.position, source.transform.rotation);
-		}
-
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 
 		public static void Destroy(Object obj, float t)
@@ -65,8 +59,6 @@ namespace UnityEngine
 			AddComponent(typeof(Transform));
 			Host.objects.Add(this);
 		}
-
-		public GameObject() : this("New Game Object") { }
 
 		public Transform transform { get { return (Transform)components[0]; } }
 
@@ -201,15 +193,6 @@ namespace UnityEngine
 		public void Rotate(Vector3 axis, float angle) { localRotation = local * Quaternion.AngleAxis(angle, axis); }
 
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
-
-		public int childCount { get { return children.Count; } }
-
-		public Transform Find(string name)
-		{
-			foreach (Transform child in children)
-				if (child.name == name) return child;
-			return null;
-		}
 	}
 
 	public class Behaviour : Component

@@ -55,8 +55,6 @@ namespace UnityEngine
 		public static int seed { set { source = new System.Random(value); } }
 
 		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-
-		public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
 	}
 
 	public enum iPhoneGeneration { Unknown, iPhone, iPhone3G, iPhone3GS, iPodTouch1Gen, iPodTouch2Gen, iPodTouch3Gen, iPad1Gen, iPhone4 }
