@@ -28,13 +28,9 @@ public static partial class Levels
 		return go;
 	}
 
-	static T Get<T>(this GameObject go) where T : Component { return go.GetComponent<T>(); }
-
 	static GameObject Prefab(GameObject go) { go.isPrefab = true; return go; }
 
 	static T Art<T>(string name) where T : UnityEngine.Object, new() { return new T { name = name }; }
-
-	static Vector3 Size(float x, float y, float z) { return new Vector3(x, y, z); }
 
 	static GameObject MainCamera(float x, float y, float z)
 	{
@@ -53,7 +49,7 @@ public static partial class Levels
 	static GameObject LoadingControls()
 	{
 		GameObject go = Prefab(Make("loadingTex1", 0, 0, 0, null, null, null, typeof(GUITexture), typeof(loadingControls)));
-		Schemes(go.Get<loadingControls>());
+		Schemes(go.GetComponent<loadingControls>());
 		return go;
 	}
 
@@ -62,7 +58,7 @@ public static partial class Levels
 		GameObject chart = Prefab(Make("scoreChart", 0, 0, 0));
 		for (int i = 1; i <= 5; i++)
 		{
-			ScoreText row = Make("pos" + i, 0, 0, 0, chart.transform, null, null, typeof(GUIText), typeof(ScoreText)).Get<ScoreText>();
+			ScoreText row = Make("pos" + i, 0, 0, 0, chart.transform, null, null, typeof(GUIText), typeof(ScoreText)).GetComponent<ScoreText>();
 			row.lowFont = Art<Font>("lowFont");
 			row.HDFont = Art<Font>("HDFont");
 			typeof(ScoreText).GetField("pos" + i).SetValue(row, true);
@@ -73,7 +69,7 @@ public static partial class Levels
 	static GameObject ControlsHelp(string name)
 	{
 		GameObject go = Prefab(Make(name, 0, 0, 0, null, null, null, typeof(GUITexture), typeof(controlsHelp)));
-		Schemes(go.Get<controlsHelp>());
+		Schemes(go.GetComponent<controlsHelp>());
 		return go;
 	}
 
@@ -83,8 +79,8 @@ public static partial class Levels
 	{
 		MainCamera(0, 0, -10);
 		GameObject menuObject = Make("menu", 0, 0, 5, null, null, null, typeof(Animation), typeof(AudioSource), typeof(MainMenu));
-		MainMenu menu = menuObject.Get<MainMenu>();
-		Vector3 button = Size(0.4f, 0.3f, 0.1f);
+		MainMenu menu = menuObject.GetComponent<MainMenu>();
+		Vector3 button = new Vector3(0.4f, 0.3f, 0.1f);
 		string[,] wall = {
 			{ "exit", "startR", "characters", "backChar", "settings", "backStt" },
 			{ "scores", "backChar01", "buttons00", "ResetSc", "kido", "girl" },
@@ -92,14 +88,14 @@ public static partial class Levels
 		for (int row = 0; row < 3; row++)
 			for (int column = 0; column < 6; column++)
 				if (wall[row, column] != null) Make(wall[row, column], -3 + 1.2f * column, 1.5f - 1.2f * row, 0, null, button);
-		Make("audioOn", -3, -2.1f, -0.1f, null, button, null, typeof(Renderer), typeof(audioOff)).Get<audioOff>().effects = true;
+		Make("audioOn", -3, -2.1f, -0.1f, null, button, null, typeof(Renderer), typeof(audioOff)).GetComponent<audioOff>().effects = true;
 		Make("audioOff", -3, -2.1f, 0, null, button);
-		Make("musicOn", -1.8f, -2.1f, -0.1f, null, button, null, typeof(Renderer), typeof(audioOff)).Get<audioOff>().music = true;
+		Make("musicOn", -1.8f, -2.1f, -0.1f, null, button, null, typeof(Renderer), typeof(audioOff)).GetComponent<audioOff>().music = true;
 		Make("musicOff", -1.8f, -2.1f, 0, null, button);
-		Make("easy", -0.6f, -2.1f, -0.2f, null, button, null, typeof(Renderer), typeof(audioOff)).Get<audioOff>().normal = true;
-		Make("normal", -0.6f, -2.1f, -0.1f, null, button, null, typeof(Renderer), typeof(audioOff)).Get<audioOff>().hard = true;
+		Make("easy", -0.6f, -2.1f, -0.2f, null, button, null, typeof(Renderer), typeof(audioOff)).GetComponent<audioOff>().normal = true;
+		Make("normal", -0.6f, -2.1f, -0.1f, null, button, null, typeof(Renderer), typeof(audioOff)).GetComponent<audioOff>().hard = true;
 		Make("hard", -0.6f, -2.1f, 0, null, button);
-		Make("NoFX", 1, 1.5f, -1.5f, null, null, null, typeof(Renderer), typeof(audioOff)).Get<audioOff>().NoFX = true;
+		Make("NoFX", 1, 1.5f, -1.5f, null, null, null, typeof(Renderer), typeof(audioOff)).GetComponent<audioOff>().NoFX = true;
 		foreach (string name in new[] { "startR", "settings", "backStt" })
 		{
 			ButtonsComputer pc = GameObject.Find(name).AddComponent<ButtonsComputer>();
@@ -114,28 +110,28 @@ public static partial class Levels
 		menu.ButtonSound = Art<AudioClip>("ButtonSound");
 
 		GameObject music = Prefab(Make("music", 0, 0, 0, null, null, null, typeof(AudioSource), typeof(Music)));
-		music.Get<Music>().gn = Art<AudioClip>("gn");
+		music.GetComponent<Music>().gn = Art<AudioClip>("gn");
 		menu.music = music;
 		menu.tips = TipsPanel();
 		menu.controlsHelp = ControlsHelp("controlsHelp");
 		GameObject credits = ControlsHelp("credits");
-		credits.Get<controlsHelp>().credits = true;
-		credits.Get<controlsHelp>().CreditsIm = Art<Texture2D>("CreditsIm");
-		credits.Get<controlsHelp>().creditsTexOb = Prefab(Make("creditsText", 0, 0, 0, null, null, null, typeof(GUIText), typeof(credits)));
+		credits.GetComponent<controlsHelp>().credits = true;
+		credits.GetComponent<controlsHelp>().CreditsIm = Art<Texture2D>("CreditsIm");
+		credits.GetComponent<controlsHelp>().creditsTexOb = Prefab(Make("creditsText", 0, 0, 0, null, null, null, typeof(GUIText), typeof(credits)));
 		menu.credits = credits;
 		menu.scoreChart = ScoreChart();
 		GameObject loadingTex1 = LoadingControls();
 		menu.loadingTex1 = loadingTex1;
-		GameObject.Find("startR").Get<ButtonsComputer>().loadingTex1 = loadingTex1;
+		GameObject.Find("startR").GetComponent<ButtonsComputer>().loadingTex1 = loadingTex1;
 		menu.loading = Prefab(Make("loading", 0, 0, 0, null, null, null, typeof(GUITexture), typeof(loadingTex)));
-		menu.loading.Get<loadingTex>().loading = true;
+		menu.loading.GetComponent<loadingTex>().loading = true;
 		menu.loading.guiTexture.texture = Art<Texture2D>("loading");
 
 		// The flyover, behind the menu camera: it glides over a long ground along +x.
 		GameObject flyover = Make("Flyover Camera", 0, 0.59f, -100, null, null, null, typeof(Camera), typeof(AudioSource), typeof(cameraTarget));
-		flyover.Get<cameraTarget>().music = Art<AudioClip>("flyover");
-		flyover.Get<cameraTarget>().rayPosition = Make("rayPosition", 0, 0, 0, flyover.transform).transform;
-		Make("ground", 250, -0.5f, -100, null, Size(600, 1, 20));
+		flyover.GetComponent<cameraTarget>().music = Art<AudioClip>("flyover");
+		flyover.GetComponent<cameraTarget>().rayPosition = Make("rayPosition", 0, 0, 0, flyover.transform).transform;
+		Make("ground", 250, -0.5f, -100, null, new Vector3(600, 1, 20));
 		Make("cat", 0, 0, -100, null, null, "CatCollision");
 	}
 
@@ -144,19 +140,19 @@ public static partial class Levels
 	static GameObject TipsPanel()
 	{
 		GameObject panel = Prefab(Make("tips", 0, 0, 0, null, null, null, typeof(TipsMain)));
-		TipsMain tips = panel.Get<TipsMain>();
+		TipsMain tips = panel.GetComponent<TipsMain>();
 		tips.TipsObject = panel;
 		foreach (string name in new[] { "rocks", "setting", "health", "mountains", "boxes", "truck", "mystic", "van", "picture", "oil", "repair", "superjump", "tree", "hand", "invulnerable", "ratings" })
 		{
 			bool touched = name == "mystic" || name == "ratings";
-			GameObject picture = Make(name, 0, 0.5f, name == "ratings" ? 0.5f : 0, panel.transform, touched ? Size(1, 0.6f, 0.01f) : (Vector3?)null, null, typeof(Renderer));
+			GameObject picture = Make(name, 0, 0.5f, name == "ratings" ? 0.5f : 0, panel.transform, touched ? new Vector3(1, 0.6f, 0.01f) : (Vector3?)null, null, typeof(Renderer));
 			typeof(TipsMain).GetField(name).SetValue(tips, picture);
 		}
-		Make("Ok", -1, -1.5f, 0, panel.transform, Size(0.4f, 0.3f, 0.1f));
-		Make("Next", 1, -1.5f, 0, panel.transform, Size(0.4f, 0.3f, 0.1f));
+		Make("Ok", -1, -1.5f, 0, panel.transform, new Vector3(0.4f, 0.3f, 0.1f));
+		Make("Next", 1, -1.5f, 0, panel.transform, new Vector3(0.4f, 0.3f, 0.1f));
 		foreach (string name in new[] { "title", "labels", "body" })
 		{
-			Tips text = Make(name, 0, 0, 0, panel.transform, null, null, typeof(GUIText), typeof(Tips)).Get<Tips>();
+			Tips text = Make(name, 0, 0, 0, panel.transform, null, null, typeof(GUIText), typeof(Tips)).GetComponent<Tips>();
 			text.font1 = Art<Font>("font1");
 			text.fontHD = Art<Font>("fontHD");
 			text.tips = name == "title";
@@ -169,7 +165,7 @@ public static partial class Levels
 	static void StartLevel()
 	{
 		MainCamera(0, 0, -10);
-		Make("start", 0, 0, 0, null, Size(4, 3, 0.1f), null, typeof(StartRace)).Get<StartRace>().loadingTex1 = LoadingControls();
+		Make("start", 0, 0, 0, null, new Vector3(4, 3, 0.1f), null, typeof(StartRace)).GetComponent<StartRace>().loadingTex1 = LoadingControls();
 		Make("keyboard", 0, 0, 0, null, null, null, typeof(KeyboardCall));
 	}
 }
