@@ -285,15 +285,14 @@ namespace UnityEngine
 					if (Blocked(go)) { go.transform.position = from; body.velocity = Vector3.zero; }
 				}
 			}
-			List<Collider> all = Colliders().ToList();
-			List<(Collider, Collider, Vector3, Vector3)> boxes = all.Select(c => { Vector3 min, max; c.WorldBox(out min, out max); return (c, c, min, max); }).ToList();
+			var boxes = Colliders().Select(c => { Vector3 min, max; c.WorldBox(out min, out max); return (collider: c, min, max); }).ToList();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
-					Collider a = boxes[i].Item1, b = boxes[j].Item1;
+					Collider a = boxes[i].collider, b = boxes[j].collider;
 					if ((!a.isTrigger && !b.isTrigger) || a.gameObject == b.gameObject) continue;
-					if (Overlap(boxes[i].Item3, boxes[i].Item4, boxes[j].Item3, boxes[j].Item4)) now.Add((a, b));
+					if (Overlap(boxes[i].min, boxes[i].max, boxes[j].min, boxes[j].max)) now.Add((a, b));
 				}
 			HashSet<(Collider, Collider)> before = touching;
 			touching = now;
