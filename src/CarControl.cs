@@ -128,6 +128,7 @@ public class CarControl : MonoBehaviour
 		{
 			Time.timeScale = 1;
 		}
+		mountainFall = false;
 		// The neutral tilt is sampled after a short settle. A reading at or beyond ±0.9 is
 		// replaced with -0.8.
 		yield return new WaitForSeconds(0.2f);

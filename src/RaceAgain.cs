@@ -40,6 +40,9 @@ public class RaceAgain : MonoBehaviour
             if (!touchMenu)
             { StartCoroutine(checkForButtons());}
         }
+        // A restart by click (ButtonsComputer) also takes the chart away.
+        if (health.restart)
+        { Destroy(ScoreChrt);}
         //keyboard
         if (keyb == true && iPhoneKeyboard.visible == false)
         {

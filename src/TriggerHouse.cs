@@ -67,6 +67,8 @@ public class TriggerHouse : MonoBehaviour {
 		
 		gardenHere = false;
 		
+		mountainHere = false;
+		
 		onlyOne = false;
 		
 		addSeq = 0;

@@ -38,6 +38,7 @@ public class health : UnityEngine.MonoBehaviour
 		alphaD = alpha;
 		scorePlus = 0;
 		stop = false;
+		healthLeft = 100;
 	}
 	
 	public void Update()

@@ -170,13 +170,16 @@ public class TownRaceTests
 		Assert.InRange(X(Line(output, "town", 1)), -2, 0);
 		output = new Game().Play(Go + "tilt 1; wait 10; click RaceAgain; wait 2; show", "TownRace");
 		Assert.Equal("", Line(output, "end(Clone)"));
+		Assert.Equal("", Line(output, "scoreChart(Clone)"));
 		Assert.InRange(X(Line(output, "town")), -2, 0);
 	}
 
 	[Fact]
-	public void R14_back_to_the_menu_keeps_the_music_playing()
+	public void R14_back_to_the_menu_keeps_the_music_playing_and_the_next_race_starts_at_full_health()
 	{
-		string output = new Game().Play("tap startR; " + Go + "tilt 1; wait 10; tap MainMenu; wait 1; show");
+		// Two small obstacles take the health down to "dos" before the crash.
+		string output = new Game().Play("tap startR; " + Go + "wait 12.4; tilt 1; wait 10; tap MainMenu; wait 1; show; tilt 0; tap startR; wait 7; show");
+		Assert.Contains("animation full", Line(output, "health", 2));
 		Assert.Contains("level loaded: MainMenu", output.Substring(output.IndexOf("level loaded: TownRace")));
 		Assert.Single(Shows(output)[1].Split('\n'), l => l.StartsWith("  music(Clone)"));
 		Assert.Contains("sound gn", Line(output, "music(Clone)"));
@@ -205,7 +208,7 @@ public class TownRaceTests
 	}
 
 	[Fact]
-	public void Race_rules_bridge_lane_limit_and_restart_resets_car_camera_and_score()
+	public void Race_rules_bridge_lane_limit_and_restart_or_a_new_race_resets_car_camera_score_and_fall()
 	{
 		string output = new Game().Play(Go + "wait 19; tilt -1; wait 3; show; tilt 0", "TownRace");
 		Assert.InRange(Z(Line(output, "car")), -0.231f, -0.22f);
@@ -215,6 +218,11 @@ public class TownRaceTests
 		Assert.Contains("turned (0.383, 0.000, 0.001, 0.924)", Line(output, "Main Camera", 2));
 		Assert.Equal(0, Z(Line(output, "car", 2)), 2);
 		Assert.Contains("text \"Your Score is 70\"", Line(output, "yourScore(Clone)", 3));
+		output = new Game().Play(Go + "wait 43.2; tilt -1; wait 8; show; tilt 0; tap MainMenu; wait 1; tap startR; wait 8; show", "TownRace");
+		Assert.Contains("animation fall", Line(output, "car", 1));
+		Assert.True(X(Line(output, "town", 2)) < -2);
+		Assert.Equal("", Line(output, "yourScore(Clone)", 2));
+		Assert.Contains("(0.00, 0.02, 0.93)", Line(output, "barrierLeft", 2));
 	}
 
 	[Fact]
