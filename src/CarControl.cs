@@ -216,7 +216,7 @@ public class CarControl : MonoBehaviour
 		{
 			RollingS();
 		}
-		if (hand)
+		if (hand && !attack)
 		{
 			StartCoroutine_Auto(Attack());
 		}
@@ -350,7 +350,7 @@ public class CarControl : MonoBehaviour
 		{
 			h = Input.GetAxis("Horizontal");
 			v = Input.GetAxis("Vertical");
-			if (Input.GetButton("Fire3") && !crouch && !isJumping)
+			if (Input.GetButton("Fire3") && !crouch && !isJumping && !attack)
 			{
 				StartCoroutine_Auto(Attack());
 			}
@@ -359,7 +359,7 @@ public class CarControl : MonoBehaviour
 		{
 			animation.PlayQueued("Run", QueueMode.CompleteOthers);
 		}
-		if (!(v != 0 && !isJumping && !crouch && !attack && (transform.position.z < this.maxLeft + 0.03f && transform.position.z > this.maxRight - 0.03f)))
+		if (!(v != 0 && !isJumping && !crouch && !attack && (transform.position.z > this.maxLeft + 0.03f && transform.position.z < this.maxRight - 0.03f)))
 		{
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.AngleAxis(0, Vector3.up), 0.09f);
 		}

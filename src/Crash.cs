@@ -60,7 +60,7 @@ public class Crash : MonoBehaviour
 		}
 		if (other.gameObject.tag == "Car" && fall && !CarControl.mountainFall)
 		{
-			if (!CarControl.CrashLeft || !CarControl.CrashRight)
+			if (!CarControl.CrashLeft && !CarControl.CrashRight)
 			{
 				// The mountainFall guard above keeps this object from spawning once per frame. It
 				// is removed after 2.4 s.

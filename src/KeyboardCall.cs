@@ -14,7 +14,7 @@ public class KeyboardCall : UnityEngine.MonoBehaviour
 	{
 		// On confirm, the name is saved, RaceAgain.puttingName is cleared and this object is
 		// destroyed 0.1 s later.
-		if(keyboard.done)
+		if(keyboard != null && keyboard.done)
 		{
 			UnityEngine.PlayerPrefs.SetString("PlayerName",keyboard.text);
 			RaceAgain.puttingName = false;

@@ -307,7 +307,6 @@ public class MainMenu : MonoBehaviour
                     girly = false;
                     animation.Play("charactersBk");
                     charselect = false;
-                    touchMenu = false;
                 }
                 if (hit.transform.name == "girl")
                 {

@@ -19,9 +19,10 @@ public class bonus : UnityEngine.MonoBehaviour
 		// instead.
 		if(repair && other.gameObject.tag == "Hit")
 		{
-			// The pickup is hidden at once but destroyed only after 2.5 s, which leaves time for
-			// the sound.
+			// The pickup is hidden and stops taking hits at once but is destroyed only after 2.5 s,
+			// which leaves time for the sound.
 			renderer.enabled = false;
+			collider.enabled = false;
 			if(!audioOnce)
 			{
 				audioOnce = true;

@@ -154,6 +154,7 @@ public class controlsHelp : MonoBehaviour
 			yield return new UnityEngine.WaitForSeconds(0.3f);
 			menuWait = false;
 			MainMenu.touchMenu = false;
+			CarControl.isControllable = true;
 			// Destroyed a second later so the wait and cleanup still run.
 			UnityEngine.Object.Destroy(gameObject,(float)1);
 		}

@@ -39,8 +39,11 @@ public class fps : MonoBehaviour
 	public virtual void Update()
 	{
 		timeleft -= Time.deltaTime;
-		// Adds up per-frame rates, scaled by timeScale so a paused game reads 0.
-		accum += Time.timeScale / Time.deltaTime;
+		// Adds up per-frame rates, scaled by timeScale; a paused frame (no time passed) adds 0.
+		if (Time.deltaTime > 0f)
+		{
+			accum += Time.timeScale / Time.deltaTime;
+		}
 		checked
 		{
 			frames++;

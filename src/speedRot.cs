@@ -3,13 +3,12 @@ public class speedRot : UnityEngine.MonoBehaviour
 {
 	
 	public float interval = -5;
-	private float initialRot;
+	private UnityEngine.Quaternion initialRot;
 	
 	public void Start()
 	{
-		// This stores the quaternion's z component, not an angle. BackToNormal writes that
-		// component straight back.
-		initialRot = transform.rotation.z;
+		// The whole starting rotation, which BackToNormal writes straight back.
+		initialRot = transform.rotation;
 	}
 	
 	public void Update()
@@ -28,10 +27,7 @@ public class speedRot : UnityEngine.MonoBehaviour
 	
 	public void BackToNormal()
 	{
-		float rotationZ = initialRot;
-		UnityEngine.Quaternion rotation = transform.rotation;
-		rotation.z = rotationZ;
-		transform.rotation = rotation;
+		transform.rotation = initialRot;
 	}
 	
 }

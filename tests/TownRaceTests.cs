@@ -49,6 +49,11 @@ public class TownRaceTests
 		Assert.Contains("animation Jump, sound JumpSound", Line(output, "car", 1));
 		Assert.Contains("animation Crouch, sound CrouchSound", Line(output, "car", 2));
 		Assert.Contains("animation Attack, sound Punch", Line(output, "car", 3));
+		// A punch held through the first rock keeps the car punching, so the rock does no harm.
+		output = new Game().Play(Go + "wait 4; key Fire3 3; show", "TownRace", "--computer");
+		Assert.Contains("animation full", Line(output, "health"));
+		output = new Game().Prefs(("controls", 3)).Play(Go + "wait 4; hold hand 3; show", "TownRace");
+		Assert.Contains("animation full", Line(output, "health"));
 	}
 
 	[Fact]
