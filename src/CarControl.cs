@@ -216,7 +216,7 @@ public class CarControl : MonoBehaviour
 		{
 			RollingS();
 		}
-		if (hand && !attack)
+		if (hand)
 		{
 			StartCoroutine_Auto(Attack());
 		}
@@ -350,7 +350,7 @@ public class CarControl : MonoBehaviour
 		{
 			h = Input.GetAxis("Horizontal");
 			v = Input.GetAxis("Vertical");
-			if (Input.GetButton("Fire3") && !crouch && !isJumping && !attack)
+			if (Input.GetButton("Fire3") && !crouch && !isJumping)
 			{
 				StartCoroutine_Auto(Attack());
 			}
@@ -463,7 +463,7 @@ public class CarControl : MonoBehaviour
 
 	public virtual IEnumerator Attack()
 	{
-		if (isControllable)
+		if (isControllable && !attack)
 		{
 			animation.Play("Attack");
 			attack = true;
